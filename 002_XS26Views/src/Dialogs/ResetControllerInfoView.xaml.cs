@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace XS26.Views.Dialogs
+{
+    /// <summary>
+    /// Interaction logic for ResetControllerInfoView.xaml
+    /// </summary>
+    public partial class ResetControllerInfoView : UserControl
+    {
+        /// <summary>
+        /// Only builds the controls declared in markup; no other setup happens here.
+        /// </summary>
+        public ResetControllerInfoView()
+        {
+            InitializeComponent();
+        }
+    }
+}
