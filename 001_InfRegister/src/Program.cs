@@ -121,15 +121,15 @@ namespace InfRegister
             // store's name for the copy goes into buffer, and RequiredSize receives the length it
             // needs.
             var success = SetupCopyOEMInf(InfPathFull, "", OemSourceMediaType.SPOST_NONE, OemCopyStyle.SP_COPY_NEWER_ONLY, buffer, buffer.Capacity, ref size, null);
+            // The error is read right after SetupCopyOEMInf, before any Log call: Log's file I/O makes
+            // platform calls of its own that replace the stored error.
+            var error = (uint)System.Runtime.InteropServices.Marshal.GetLastWin32Error();
             Log($"success:{success}");
             Log($"Destination:{buffer.ToString()}");
             if (success == false)
             {
                 try
                 {
-                    // This is the error captured right after SetupCopyOEMInf because SetLastError
-                    // is true, so the Log calls made since then cannot overwrite it.
-                    var error = (uint)System.Runtime.InteropServices.Marshal.GetLastWin32Error();
                     Log($"GetLastError:{error}");
                     // Win32Exception turns the code into the system's message text.
                     var lastErrorMessage = new Win32Exception((int)error).Message;
