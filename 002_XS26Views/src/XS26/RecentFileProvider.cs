@@ -263,6 +263,25 @@ namespace XS26
         }
 
         /// <summary>
+        /// An absent key reads as false, but a stored value that does not parse reads as true.
+        /// </summary>
+        public bool AnalogInputFeature
+        {
+            get
+            {
+                if (_settings.ContainsKey("AnalogInputFeature"))
+                {
+                    bool result;
+                    if (Boolean.TryParse(_settings["AnalogInputFeature"], out result))
+                        return result;
+                    return true;
+                }
+                return false;
+            }
+            set { _settings["AnalogInputFeature"] = value.ToString(); }
+        }
+
+        /// <summary>
         /// Each entry is written as an item element holding a key and a value. The serializer
         /// writes the root element itself.
         /// </summary>
