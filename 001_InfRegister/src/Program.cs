@@ -77,10 +77,10 @@ namespace InfRegister
         static string ExePath => Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         /// <summary>
-        /// Path.Combine throws when InfPath is null, which happens when no non-dash argument was
-        /// given. An absolute InfPath is returned unchanged instead of being placed under ExePath.
+        /// Null when no non-dash argument was given, so the copy fails and is logged. An absolute
+        /// InfPath is returned unchanged instead of being placed under ExePath.
         /// </summary>
-        static string InfPathFull => Path.Combine(ExePath, InfPath);
+        static string InfPathFull => InfPath == null ? null : Path.Combine(ExePath, InfPath);
 
         static void Log(string s)
         {

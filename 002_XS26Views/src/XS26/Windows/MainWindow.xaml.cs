@@ -45,13 +45,14 @@ namespace XS26.Windows
             catch (System.Configuration.ConfigurationErrorsException e)
             {
                 // An unreadable user settings file lands here; deleting it and reloading lets
-                // defaults apply.
+                // defaults apply, and the bounds are still saved on closing.
                 string filename = ((System.Configuration.ConfigurationErrorsException)e.InnerException).Filename;
                 if (!string.IsNullOrEmpty(filename) && File.Exists(filename))
                 {
                     File.Delete(filename);
                 }
                 Settings.Default.Reload();
+                this.Closing += new CancelEventHandler(this.MainWindow_Closing);
             }
             catch (Exception e)
             {
@@ -136,15 +137,15 @@ namespace XS26.Windows
 
         private void MainWindow_Closing(object sender, CancelEventArgs e)
         {
-            // While maximized, Top, Left, Width and Height hold the maximized bounds, so the
+            // While maximized or minimized, Top, Left, Width and Height hold those bounds, so the
             // normal bounds come from RestoreBounds.
-            if (this.WindowState == WindowState.Maximized)
+            if (this.WindowState != WindowState.Normal)
             {
                 Settings.Default.WindowTop = this.RestoreBounds.Top;
                 Settings.Default.WindowLeft = this.RestoreBounds.Left;
                 Settings.Default.WindowHeight = this.RestoreBounds.Height;
                 Settings.Default.WindowWidth = this.RestoreBounds.Width;
-                Settings.Default.WindowMax = true;
+                Settings.Default.WindowMax = this.WindowState == WindowState.Maximized;
             }
             else
             {
