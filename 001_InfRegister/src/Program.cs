@@ -15,7 +15,7 @@ namespace InfRegister
                 string OEMSourceMediaLocation,
                 OemSourceMediaType OEMSourceMediaType,
                 OemCopyStyle CopyStyle,
-                System.Text.StringBuilder DestinationInfFileName,
+                StringBuilder DestinationInfFileName,
                 int DestinationInfFileNameSize,
                 ref int RequiredSize,
                 string DestinationInfFileNameComponent);
@@ -91,7 +91,7 @@ namespace InfRegister
             var path = Path.Combine(Path.GetTempPath(), "InfRegister.log");
             // Append creates the log when it is missing. Each call reopens and closes the file, so
             // every line is written out at once.
-            using (var logFile = System.IO.File.Open(path, FileMode.Append))
+            using (var logFile = File.Open(path, FileMode.Append))
             using (var sw = new StreamWriter(logFile))
             {
                 sw.WriteLine(s);
@@ -100,7 +100,7 @@ namespace InfRegister
 
         static void Main(string[] args)
         {
-            Log(System.DateTime.Now.ToString());
+            Log(DateTime.Now.ToString());
             foreach (var arg in Environment.GetCommandLineArgs())
             {
                 Log($"CommandLine:{arg}");
@@ -125,7 +125,7 @@ namespace InfRegister
             // platform calls of its own that replace the stored error.
             var error = (uint)System.Runtime.InteropServices.Marshal.GetLastWin32Error();
             Log($"success:{success}");
-            Log($"Destination:{buffer.ToString()}");
+            Log($"Destination:{buffer}");
             if (success == false)
             {
                 try
@@ -140,7 +140,7 @@ namespace InfRegister
                     Log("could not retrieve last error: " + e.Message);
                 }
             }
-            Log($"DONE");
+            Log("DONE");
 
         }
     }
