@@ -27,20 +27,18 @@ namespace XS26.Views
             RootVM root = DataContext as RootVM;
             if (root != null)
             {
-                swData.IsXs26 = root.IsSC10 ? false : true;
-                var currenLang = root.CurrentLanguage;
+                swData.IsXs26 = !root.IsSC10;
+                var currentLanguage = root.CurrentLanguage;
                 // English needs no override; other tags set the dialog language so culture-aware
                 // bindings follow it.
-                if (currenLang.IetfLanguageTag != "en")
+                if (currentLanguage.IetfLanguageTag != "en")
                 {
-                    System.Windows.Markup.XmlLanguage lang = System.Windows.Markup.XmlLanguage.GetLanguage(currenLang.IetfLanguageTag);
-                    sw.Language = lang;
+                    sw.Language = System.Windows.Markup.XmlLanguage.GetLanguage(currentLanguage.IetfLanguageTag);
                 }
             }
             sw.ShowDialog();
-            bool? dialogResult = sw.DialogResult;
             // Only an explicit false stops here; a null result goes on.
-            if (dialogResult != null && !(bool)dialogResult)
+            if (sw.DialogResult == false)
             {
                 return;
             }
