@@ -40,7 +40,7 @@ namespace XS26.Windows
                 {
                     this.WindowState = WindowState.Maximized;
                 }
-                this.Closing += new CancelEventHandler(this.MainWindow_Closing);
+                this.Closing += this.MainWindow_Closing;
             }
             catch (System.Configuration.ConfigurationErrorsException e)
             {
@@ -52,11 +52,7 @@ namespace XS26.Windows
                     File.Delete(filename);
                 }
                 Settings.Default.Reload();
-                this.Closing += new CancelEventHandler(this.MainWindow_Closing);
-            }
-            catch (Exception e)
-            {
-                throw e;
+                this.Closing += this.MainWindow_Closing;
             }
         }
 
