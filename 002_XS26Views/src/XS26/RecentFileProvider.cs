@@ -291,7 +291,7 @@ namespace XS26
         {
             public XmlSchema GetSchema()
             {
-                return (null);
+                return null;
             }
 
             public void ReadXml(System.Xml.XmlReader reader)
